@@ -1,0 +1,14 @@
+namespace CarroDeLaCompra.Views.Common
+{
+    /// <summary>
+    /// Display modes of a Manila list item.
+    /// </summary>
+    public enum ManilaItemMode
+    {
+        listItemRegular,
+        listItemNew,
+        listItemRecipe,
+        listItemEdit,
+        listItemMarket
+    }
+}
