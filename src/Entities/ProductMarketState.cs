@@ -8,6 +8,10 @@ namespace CarroDeLaCompra.Entities
         InMarketList,
         InShoppingList,
         Exist,
-        NoExist
+        NoExist,
+        InCart = InMarketList,
+        Buyed = InMarketList,
+        Assign = InShoppingList,
+        NoAssign = Exist
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using CarroDeLaCompra.Entities;
-using CarroDeLaCompra.Extensions;
 
 namespace CarroDeLaCompra.Repositories
 {

@@ -190,8 +190,8 @@ namespace CarroDeLaCompra.Repositories
 	    }
 
         public static string CurrentDirectory {
-	    	// CodeBase is the assembly path, so data is kept next to the executable.
-	    	get {  return Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetName().CodeBase); }
+	    	// CodeBase is the assembly's file:// address; its local path keeps data next to the executable.
+	    	get {  return Path.GetDirectoryName( new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath); }
 	    }
     }
 

@@ -1,0 +1,108 @@
+using System;
+using System.Linq;
+using CarroDeLaCompra.Entities;
+using CarroDeLaCompra.Repositories;
+using Xunit;
+
+namespace CarroDeLaCompra.Tests
+{
+    public class LogicTests
+    {
+        [Fact]
+        public void ListItemsComeBackGroupedByCategoryWithTheShopPrice()
+        {
+            var data = new TestData();
+            var shop = data.Markets.DefaultMarket;
+            var categories = data.CategoriesLogic();
+            var products = data.ProductsLogic();
+            string fruit = categories.Create("Fruit"), dairy = categories.Create("Dairy");
+            string milk = products.Create("Milk", QuantityUnit.Litre, dairy);
+            string apple = products.Create("Apple", QuantityUnit.Kg, fruit);
+            string cheese = products.Create("Cheese", QuantityUnit.Unit, dairy);
+            var toBuy = data.ToBuyLogic();
+
+            toBuy.Create(milk, shop.Id, null, 2, 1.5, "skimmed");
+            toBuy.Create(apple, shop.Id, null, 3, 2.25, null);
+            toBuy.AddProduct(new[] { cheese }, shop.Id);
+
+            var items = toBuy.All(shop.Id).ToList();
+            Assert.Equal(new[] { "Apple", "Milk", "Cheese" }, items.Select(i => i.ProductMarket.Product.Name));
+            Assert.Equal(new[] { "Fruit", "Dairy", "Dairy" }, items.Select(i => i.Category.Name));
+            Assert.Equal(new[] { 2.25, 1.5, 0 }, items.Select(i => i.ProductMarket.Price));
+            Assert.Equal(2 * 1.5 + 3 * 2.25, items.Sum(i => i.Quantity * i.ProductMarket.Price));
+        }
+
+        [Fact]
+        public void FinishShoppingTurnsTheCartIntoStatistics()
+        {
+            var data = new TestData();
+            var shop = data.Markets.DefaultMarket;
+            string milk = data.ProductsLogic().Create("Milk", QuantityUnit.Litre, null);
+            data.Statistics.Create(new ProductStatistic { ProductId = milk, Quantity = 4, DateTime = DateTime.Now.AddDays(-20) });
+            data.Statistics.Create(new ProductStatistic { ProductId = milk, Quantity = 8, DateTime = DateTime.Now.AddDays(-40) });
+            var toPay = data.ToPayLogic();
+            toPay.Create(milk, shop.Id, null, 3, 1, null);
+
+            toPay.FinishShopping(shop.Id);
+
+            Assert.Empty(toPay.All(shop.Id));
+            var total = data.ProductsLogic().GetTotalStatistic(milk);
+            Assert.Equal(3, total.LastWeek);
+            Assert.Equal(7, total.LastMonth);
+            Assert.Equal("Milk", total.Product.Name);
+            Assert.Equal(2, data.Statistics.Count);
+        }
+
+        [Fact]
+        public void TotalStatisticOfAProductWithoutPurchasesIsZero()
+        {
+            var total = new TestData().Statistics.GetTotalStatistic("none");
+            Assert.Equal("none", total.ProductId);
+            Assert.Equal(0, total.LastWeek + total.LastMonth);
+        }
+
+        [Fact]
+        public void ChangesAreSavedNextToTheExecutableAndReadBack()
+        {
+            var data = new TestData();
+            Assert.NotNull(data.Markets.DefaultMarket);
+            string id = data.ProductsLogic().Create("Bread", QuantityUnit.Unit, null);
+            CarroThreads.WaitToEnd();
+
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(MemoryRepositoryBase<Product>.CurrentDataDirectory, "Product.xml")));
+            Assert.Equal(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), MemoryRepositoryBase<Product>.CurrentDataDirectory);
+            var reread = new MemoryProductsRepository().Get(id);
+            Assert.Equal("Bread", reread.Name);
+            Assert.Single(new MemoryProductsMarketRepository().FindByProduct(id));
+        }
+
+        [Fact]
+        public void MarketStatesOfAProductFollowListAndCart()
+        {
+            var data = new TestData();
+            var first = data.Markets.DefaultMarket;
+            var markets = data.MarketsLogic();
+            string second = markets.Create("Second", null), third = markets.Create("Third", null), fourth = markets.Create("Fourth", null);
+            string milk = data.ProductsLogic().Create("Milk", QuantityUnit.Litre, null);
+            markets.UpdateProductsMarket(milk, new[] { first.Id, second, third });
+            data.ToBuyLogic().AddProduct(new[] { milk }, first.Id);
+            data.ToPayLogic().AddProduct(new[] { milk }, second);
+
+            var states = markets.MarketsFromProduct(milk).ToDictionary(m => m.Id, m => m.ProductMarketState);
+            Assert.Equal(ProductMarketState.InShoppingList, states[first.Id]);
+            Assert.Equal(ProductMarketState.InCart, states[second]);
+            Assert.Equal(ProductMarketState.InMarketList, states[second]);
+            Assert.Equal(ProductMarketState.Exist, states[third]);
+            Assert.Equal(ProductMarketState.NoExist, states[fourth]);
+        }
+
+        [Fact]
+        public void UnitTextsNameTheProductsUnit()
+        {
+            var kilo = new Product { QuantityUnit = QuantityUnit.Kg };
+            Assert.Equal("Kg", kilo.ShortStringQuantityUnit());
+            Assert.Equal("kilograms", kilo.LongStringQuantityUnit());
+            Assert.Equal("units", new Product().LongStringQuantityUnit());
+        }
+    }
+}
