@@ -20,6 +20,12 @@ namespace CarroDeLaCompra
 
         public void Add(IView view)
         {
+            // The view on screen stays where it is, so the history is left whole.
+            if (this.current != null && this.current.Value == view)
+            {
+                return;
+            }
+
             // A view that is already listed is removed first, so each view appears at most once.
             if (this.viewList.Contains(view) && this.viewList.Count > 0)
             {
@@ -39,6 +45,22 @@ namespace CarroDeLaCompra
                     this.current = this.viewList.AddAfter(this.current, view);
             }
 
+        }
+
+        /// <summary>
+        /// The view takes the current one's place, so going back skips the view it replaced.
+        /// </summary>
+        public void Replace(IView view)
+        {
+            if (this.current == null)
+            {
+                this.Add(view);
+            }
+            else if (this.current.Value != view)
+            {
+                this.viewList.Remove(view);
+                this.current.Value = view;
+            }
         }
 
         public IView GetCurrent()

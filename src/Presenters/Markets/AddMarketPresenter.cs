@@ -1,7 +1,6 @@
 using CarroDeLaCompra.Entities;
 using CarroDeLaCompra.Logic;
 using CarroDeLaCompra.Views.Markets;
-using CarroDeLaCompra.Utils;
 
 namespace CarroDeLaCompra.Presenters.Markets
 {

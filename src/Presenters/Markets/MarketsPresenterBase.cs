@@ -1,7 +1,6 @@
 using CarroDeLaCompra.Logic;
 using CarroDeLaCompra.Views;
 using CarroDeLaCompra.Views.Markets;
-using CarroDeLaCompra.Utils;
 
 namespace CarroDeLaCompra.Presenters.Markets
 {

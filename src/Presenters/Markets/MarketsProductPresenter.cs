@@ -3,7 +3,6 @@ using CarroDeLaCompra.Entities;
 using CarroDeLaCompra.Logic;
 using CarroDeLaCompra.Views;
 using CarroDeLaCompra.Views.Markets;
-using CarroDeLaCompra.Utils;
 
 namespace CarroDeLaCompra.Presenters.Markets
 {

@@ -1,6 +1,5 @@
 using CarroDeLaCompra.Entities;
 using CarroDeLaCompra.Logic;
-using CarroDeLaCompra.Logic.Repositories;
 using CarroDeLaCompra.Views;
 using CarroDeLaCompra.Views.Markets;
 using CarroDeLaCompra.Presenters.ProductsToBuy;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using CarroDeLaCompra.Views.Markets;
 using CarroDeLaCompra.Logic;
-using CarroDeLaCompra.Presenters.Contabilidad;
 
 namespace CarroDeLaCompra.Presenters.Markets
 {

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using CarroDeLaCompra.Entities;
-using CarroDeLaCompra.Exceptions;
 using CarroDeLaCompra.Logic;
 using CarroDeLaCompra.Views;
 using CarroDeLaCompra.Views.Products;
 using CarroDeLaCompra.Views.Recipes;
-using CarroDeLaCompra.Utils;
 
 namespace CarroDeLaCompra.Presenters.Recipes
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CarroDeLaCompra.Entities;
 using CarroDeLaCompra.Logic;
-using CarroDeLaCompra.Logic.Repositories;
 using CarroDeLaCompra.Presenters.Products;
 using CarroDeLaCompra.Views;
 using CarroDeLaCompra.Views.Markets;

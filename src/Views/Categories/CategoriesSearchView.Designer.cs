@@ -11,8 +11,6 @@ using System.Collections.Generic;
 using CarroDeLaCompra.Presenters.Products;
 using CarroDeLaCompra.Views.Common;
 using CarroDeLaCompra.Entities;
-using CarroDeLaCompra.Utils;
-using CarroDeLaCompra.Exceptions;
 using CarroDeLaCompra.Views.Resources;
 using System.Linq;
 using CarroDeLaCompra.Views.Resources.TextUI;

@@ -9,6 +9,10 @@ namespace CarroDeLaCompra.Views.Common
         listItemNew,
         listItemRecipe,
         listItemEdit,
-        listItemMarket
+        listItemMarket,
+        listItemButtonRight,
+        listItemArrow,
+        TwoTexts,
+        TwoTextsNoCheck
     }
 }

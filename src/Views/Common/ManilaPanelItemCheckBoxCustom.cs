@@ -5,7 +5,7 @@ namespace CarroDeLaCompra.Views.Common
 	using System.Drawing.Imaging;
 	using System.Windows.Forms;
 	using Krolik;
-	using MichyPrima.ManilaDotNetSDK.KListControl;
+	using static MichyPrima.ManilaDotNetSDK.KListControl;
 	using CarroDeLaCompra;
 	using ManilaDotNetSDKResources = CarroDeLaCompra.Views.Resources.ManilaDotNetSDKResources;
 

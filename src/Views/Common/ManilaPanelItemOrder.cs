@@ -1,6 +1,6 @@
 using System;
 
-using MichyPrima.ManilaDotNetSDK.KListControl;
+using static MichyPrima.ManilaDotNetSDK.KListControl;
 using StylerBase.utils;
 
 using CarroDeLaCompra.Views.Resources;

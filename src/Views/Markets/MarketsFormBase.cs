@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Windows.Forms;
 using CarroDeLaCompra.Entities;
 using CarroDeLaCompra.Views.Common;

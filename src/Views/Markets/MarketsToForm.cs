@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System;
 using CarroDeLaCompra.Views.Categories;
 using CarroDeLaCompra.Presenters.Markets;

@@ -1,6 +1,7 @@
 #region
 
 using System;
+using System.ComponentModel;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CarroDeLaCompra.Entities;

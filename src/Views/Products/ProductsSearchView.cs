@@ -1,17 +1,17 @@
 #region
 
 using System;
+using System.ComponentModel;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using CarroDeLaCompra.Data;
 using CarroDeLaCompra.Entities;
 using CarroDeLaCompra.Presenters.Products;
 using CarroDeLaCompra.Views.Common;
 using CarroDeLaCompra.Views.Resources;
 using CarroDeLaCompra.Views.Resources.TextUI;
-using MichyPrima.ManilaDotNetSDK.KListControl;
+using static MichyPrima.ManilaDotNetSDK.KListControl;
 
 #endregion
 
@@ -104,7 +104,7 @@ namespace CarroDeLaCompra.Views.Products
         {
             // Products that already have a quantity or are not counted in units get a plain item;
             // only unit products with no quantity get a checkbox for multi-select.
-            if (pro.QuantityBase != null || pro.QuantityUnit != QuantityUnit.UNIT)
+            if (pro.QuantityBase != null || pro.QuantityUnit != QuantityUnit.Unit)
             {
                 return new ManilaPanelItemCustom
                 {

@@ -66,7 +66,7 @@ namespace CarroDeLaCompra.Views.Products
                 // Products already in the recipe, or measured in something other than units, need
                 // a quantity, so they are shown without a check box and handled by the tap
                 // handler.
-                if (product.QuantityBase != null || product.QuantityUnit != QuantityUnits.unit)
+                if (product.QuantityBase != null || product.QuantityUnit != QuantityUnit.Unit)
                 {
                     AddNoCheckItem(product);
                 }

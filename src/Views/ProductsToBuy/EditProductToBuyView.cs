@@ -6,7 +6,6 @@ using CarroDeLaCompra.Views.Resources.TextUI;
 using System.Windows.Forms;
 using MichyPrima.ManilaDotNetSDK;
 using System.Drawing;
-using CarroDeLaCompra.Common.ApplicationConstants;
 using CarroDeLaCompra.Presenters.Products;
 using CarroDeLaCompra.Views.Categories;
 using CarroDeLaCompra.Presenters.Markets;

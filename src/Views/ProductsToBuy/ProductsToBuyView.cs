@@ -7,7 +7,7 @@ using CarroDeLaCompra.Views.Categories;
 using CarroDeLaCompra.Views.Common;
 using CarroDeLaCompra.Views.Common.ManilaList;
 using CarroDeLaCompra.Views.Resources;
-using MichyPrima.ManilaDotNetSDK.KListControl;
+using static MichyPrima.ManilaDotNetSDK.KListControl;
 using CarroDeLaCompra.Presenters.ProductsToBuy;
 using CarroDeLaCompra.Views.ProductsToPay;
 using CarroDeLaCompra.Views.Resources.TextUI;

@@ -120,6 +120,15 @@ namespace CarroDeLaCompra.Views.Resources.TextUI {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Add product to the cart.
+        /// </summary>
+        internal static string AddProductToCart {
+            get {
+                return ResourceManager.GetString("AddProductToCart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Add a product to {0}.
         /// </summary>
         internal static string AddProductToCategory {
@@ -179,6 +188,15 @@ namespace CarroDeLaCompra.Views.Resources.TextUI {
         internal static string AddToCategory {
             get {
                 return ResourceManager.GetString("AddToCategory", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Add to shop.
+        /// </summary>
+        internal static string AddToMarket {
+            get {
+                return ResourceManager.GetString("AddToMarket", resourceCulture);
             }
         }
         
@@ -336,6 +354,33 @@ namespace CarroDeLaCompra.Views.Resources.TextUI {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Checkout.
+        /// </summary>
+        internal static string Checkout {
+            get {
+                return ResourceManager.GetString("Checkout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Finish shopping and empty the cart?.
+        /// </summary>
+        internal static string CheckoutQuestion {
+            get {
+                return ResourceManager.GetString("CheckoutQuestion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Choose a backup file.
+        /// </summary>
+        internal static string ChooseBackupFile {
+            get {
+                return ResourceManager.GetString("ChooseBackupFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Choose category.
         /// </summary>
         internal static string ChooseCategory {
@@ -435,6 +480,15 @@ namespace CarroDeLaCompra.Views.Resources.TextUI {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Delete shops.
+        /// </summary>
+        internal static string DeleteMarket {
+            get {
+                return ResourceManager.GetString("DeleteMarket", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Delete product.
         /// </summary>
         internal static string DeleteProduct {
@@ -503,6 +557,15 @@ namespace CarroDeLaCompra.Views.Resources.TextUI {
         internal static string DontAddToList {
             get {
                 return ResourceManager.GetString("DontAddToList", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Exit.
+        /// </summary>
+        internal static string Exit {
+            get {
+                return ResourceManager.GetString("Exit", resourceCulture);
             }
         }
         
@@ -615,6 +678,15 @@ namespace CarroDeLaCompra.Views.Resources.TextUI {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to It is in this shop.
+        /// </summary>
+        internal static string ItInMarket {
+            get {
+                return ResourceManager.GetString("ItInMarket", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to It is in the cart.
         /// </summary>
         internal static string ItIsCart {
@@ -701,6 +773,15 @@ namespace CarroDeLaCompra.Views.Resources.TextUI {
         internal static string MarketsAvailability {
             get {
                 return ResourceManager.GetString("MarketsAvailability", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Menu.
+        /// </summary>
+        internal static string Menu {
+            get {
+                return ResourceManager.GetString("Menu", resourceCulture);
             }
         }
         
@@ -989,6 +1070,15 @@ namespace CarroDeLaCompra.Views.Resources.TextUI {
         internal static string SomeMarkets {
             get {
                 return ResourceManager.GetString("SomeMarkets", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sort A-Z.
+        /// </summary>
+        internal static string SortAlphabetically {
+            get {
+                return ResourceManager.GetString("SortAlphabetically", resourceCulture);
             }
         }
         
