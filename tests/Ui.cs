@@ -1,0 +1,167 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using MichyPrima.ManilaDotNetSDK;
+
+namespace CarroDeLaCompra.Tests
+{
+    /// <summary>
+    /// Runs the program's forms on one UI thread with its own message loop, and lets a test act on
+    /// them and wait for them.
+    /// </summary>
+    public static class Ui
+    {
+        private static Form host;
+
+        static Ui()
+        {
+            // The thread must not touch this class's fields while this constructor runs.
+            var ready = new ManualResetEvent(false);
+            Form created = null;
+            var thread = new Thread(() =>
+            {
+                created = new Form();
+                var handle = created.Handle;
+                ready.Set();
+                Application.Run();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            host = created;
+        }
+
+        /// <summary>
+        /// Empties the data folder, builds a new container over it and hides the forms of earlier
+        /// tests.
+        /// </summary>
+        public static void Reset()
+        {
+            Do(() =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    if (form != host)
+                        form.Hide();
+            });
+            TestData.ClearDataFolder();
+            Do(() => typeof(ApplicationRoot).TypeInitializer.Invoke(null, null));
+        }
+
+        public static T Do<T>(Func<T> action)
+        {
+            return (T)host.Invoke(action);
+        }
+
+        public static void Do(Action action)
+        {
+            host.Invoke(action);
+        }
+
+        /// <summary>
+        /// Starts an action that may open a modal message box, without waiting for it.
+        /// </summary>
+        public static void Start(Action action)
+        {
+            host.BeginInvoke(action);
+        }
+
+        public static void WaitFor(Func<bool> condition, string what)
+        {
+            for (int i = 0; i < 200; i++)
+            {
+                if (Do(condition))
+                    return;
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("Waited in vain for " + what);
+        }
+
+        /// <summary>
+        /// Waits for the open message box that asks this question and presses the button with
+        /// this text.
+        /// </summary>
+        public static void Answer(string question, string button)
+        {
+            Func<Form> find = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<Label>().Any(l => l.Text == question));
+            WaitFor(() => find() != null, "the question " + question);
+            Do(() => find().Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
+        }
+
+        /// <summary>
+        /// The form shown for a view once its list is filled.
+        /// </summary>
+        public static Form Shown<TView>()
+        {
+            var form = (Form)(object)ApplicationRoot.Container.Resolve<TView>();
+            WaitFor(() => form.Visible, typeof(TView).Name + " on screen");
+            return form;
+        }
+
+        public static KListControl List(Form form)
+        {
+            return Do(() => form.Controls.OfType<KListControl>().Single());
+        }
+
+        /// <summary>
+        /// The main texts of the list rows, read once they stop changing.
+        /// </summary>
+        public static string[] Rows(Form form)
+        {
+            var list = List(form);
+            string[] rows = null;
+            for (int i = 0; i < 100; i++)
+            {
+                Thread.Sleep(100);
+                var now = Do(() => Enumerable.Range(0, list.Count).Select(n => Text(list[n])).ToArray());
+                if (rows != null && now.SequenceEqual(rows) && now.Length > 0)
+                    return now;
+                rows = now;
+            }
+            return rows;
+        }
+
+        private static string Text(KListControl.IKListItem item)
+        {
+            var property = item.GetType().GetProperty("MainText") ?? item.GetType().GetProperty("Text");
+            return property == null ? string.Empty : (string)property.GetValue(item, null);
+        }
+
+        /// <summary>
+        /// Taps the first list row whose main text is this, as a finger would: down and up on it.
+        /// </summary>
+        public static void Tap(Form form, string rowText)
+        {
+            var list = List(form);
+            Do(() =>
+            {
+                int top = 0;
+                for (int n = 0; n < list.Count; n++)
+                {
+                    if (Text(list[n]) == rowText)
+                    {
+                        var args = new MouseEventArgs(MouseButtons.Left, 1, 20, top + list[n].Height / 2, 0);
+                        typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { args });
+                        typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { args });
+                        return;
+                    }
+                    top += list[n].Height;
+                }
+                throw new InvalidOperationException("No row " + rowText);
+            });
+        }
+
+        /// <summary>
+        /// Clicks the menu item with this text, in the menu bar or one level down.
+        /// </summary>
+        public static void Menu(Form form, string text)
+        {
+            Do(() =>
+            {
+                var items = form.Menu.MenuItems.Cast<MenuItem>().SelectMany(m => new[] { m }.Concat(m.MenuItems.Cast<MenuItem>()));
+                items.First(m => m.Text == text).PerformClick();
+            });
+        }
+    }
+}
