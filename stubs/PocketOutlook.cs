@@ -29,7 +29,7 @@ namespace Microsoft.WindowsMobile.PocketOutlook
     {
         public static string OutboxDirectory
         {
-            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "outbox"); }
+            get { return Path.Combine(Path.GetDirectoryName(new Uri(typeof(MessagingApplication).Assembly.CodeBase).LocalPath), "outbox"); }
         }
 
         public static void DisplayComposeForm(string account, string to, string subject, string body, string[] attachments)

@@ -70,7 +70,7 @@ namespace CarroDeLaCompra.Tests
             CarroThreads.WaitToEnd();
 
             Assert.True(System.IO.File.Exists(System.IO.Path.Combine(MemoryRepositoryBase<Product>.CurrentDataDirectory, "Product.xml")));
-            Assert.Equal(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), MemoryRepositoryBase<Product>.CurrentDataDirectory);
+            Assert.Equal(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(Product).Assembly.Location), "data"), MemoryRepositoryBase<Product>.CurrentDataDirectory);
             var reread = new MemoryProductsRepository().Get(id);
             Assert.Equal("Bread", reread.Name);
             Assert.Single(new MemoryProductsMarketRepository().FindByProduct(id));
