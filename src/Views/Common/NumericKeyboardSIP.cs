@@ -45,11 +45,52 @@ namespace CarroDeLaCompra.Views.Common
         private const int KEYEVENTF_KEYUP = 0x2;
         private const int KEYEVENTF_KEYDOWN = 0x0;
 
-        [DllImport("coredll.dll", SetLastError = true)]
-        private static extern void keybd_event(byte bVk, byte bScan, int dwFlags, int dwExtraInfo);
+        // The phone's coredll.dll is not here, so its two keyboard calls edit the focused box of
+        // this form instead: left, right, backspace and tab, and the typed characters.
+        private void keybd_event(byte bVk, byte bScan, int dwFlags, int dwExtraInfo)
+        {
+            TextBox box = FocusedBox();
+            if (box == null || dwFlags == KEYEVENTF_KEYUP)
+                return;
+            switch (bVk)
+            {
+                case 0x25:
+                    box.Select(System.Math.Max(0, box.SelectionStart - 1), 0);
+                    break;
+                case 0x27:
+                    box.Select(System.Math.Min(box.TextLength, box.SelectionStart + box.SelectionLength + 1), 0);
+                    break;
+                case 0x08:
+                    if (box.SelectionLength == 0 && box.SelectionStart > 0)
+                        box.Select(box.SelectionStart - 1, 1);
+                    box.SelectedText = string.Empty;
+                    break;
+                case 0x09:
+                    box.FindForm().SelectNextControl(box, true, true, true, true);
+                    break;
+            }
+        }
 
-        [DllImport("coredll.dll")]
-        static extern bool PostKeybdMessage(int hwnd, uint vKey, uint KeyStateFlags, uint cCharacters, uint[] pShiftStateBuffer, uint[] pCharacterBuffer);
+        /// <summary>
+        /// Only the key-down message carries the character; as NumericTextBox does, a separator
+        /// is typed once.
+        /// </summary>
+        bool PostKeybdMessage(int hwnd, uint vKey, uint KeyStateFlags, uint cCharacters, uint[] pShiftStateBuffer, uint[] pCharacterBuffer)
+        {
+            TextBox box = FocusedBox();
+            string key = ((char)pCharacterBuffer[0]).ToString();
+            if (box != null && KeyStateFlags == 0x80 && (char.IsDigit(key[0]) || !box.Text.Contains(key)))
+                box.SelectedText = key;
+            return true;
+        }
+
+        private TextBox FocusedBox()
+        {
+            Control control = FindForm();
+            while (control is ContainerControl && ((ContainerControl)control).ActiveControl != null)
+                control = ((ContainerControl)control).ActiveControl;
+            return control as TextBox;
+        }
 
         /// <summary>
         /// Posts one character as a press followed by a release. The release carries a zero
