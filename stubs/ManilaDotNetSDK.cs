@@ -406,7 +406,17 @@ namespace MichyPrima.ManilaDotNetSDK
                 dialog.AcceptButton = first;
                 if (button1 != null)
                     dialog.Controls.Add(new Button { Text = button1, DialogResult = DialogResult.No, Location = new Point(114, 84), Size = new Size(98, 28) });
-                return dialog.ShowDialog() == DialogResult.Yes ? Result.Option0 : Result.Option1;
+                Form owner = Form.ActiveForm;
+                Result result = dialog.ShowDialog() == DialogResult.Yes ? Result.Option0 : Result.Option1;
+                // The phone gives the activation back to the screen before the answer is acted on;
+                // the X server does it later, so it is waited for here.
+                for (int i = 0; i < 50 && owner != null && Form.ActiveForm != owner; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Application.DoEvents();
+                return result;
             }
         }
     }

@@ -13,6 +13,7 @@ namespace CarroDeLaCompra.Tests
     public static class Ui
     {
         private static Form host;
+        private static Exception error;
 
         static Ui()
         {
@@ -21,6 +22,8 @@ namespace CarroDeLaCompra.Tests
             Form created = null;
             var thread = new Thread(() =>
             {
+                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+                Application.ThreadException += (sender, e) => { error = e.Exception; };
                 created = new Form();
                 var handle = created.Handle;
                 ready.Set();
@@ -46,7 +49,59 @@ namespace CarroDeLaCompra.Tests
                         form.Hide();
             });
             TestData.ClearDataFolder();
+            error = null;
             Do(() => typeof(ApplicationRoot).TypeInitializer.Invoke(null, null));
+        }
+
+        /// <summary>
+        /// A fresh start with the demo data, checked as the splash checks it.
+        /// </summary>
+        public static void Demo()
+        {
+            Reset();
+            Do(() =>
+            {
+                Get<Presenters.DemoPresenter>().GenerateData();
+                ApplicationRoot.CheckRepositoryIntegrity();
+            });
+        }
+
+        public static T Get<T>()
+        {
+            return ApplicationRoot.Container.Resolve<T>();
+        }
+
+        public static string ProductsCategory(string productId)
+        {
+            return Get<Repositories.IProductsRepository>().Get(productId).CategoryId;
+        }
+
+        /// <summary>
+        /// The form's one control of this type.
+        /// </summary>
+        public static T Field<T>(Form form) where T : Control
+        {
+            return Do(() => form.Controls.OfType<T>().Single());
+        }
+
+        public static string ProductId(string name)
+        {
+            return Get<Repositories.IProductsRepository>().GetByName(name).Id;
+        }
+
+        /// <summary>
+        /// Navigates to the view as its presenters do, after setting it up, and waits for it.
+        /// </summary>
+        public static Form Open<TView>(Action<TView> setup = null) where TView : Views.IView
+        {
+            Do(() =>
+            {
+                TView view = Get<TView>();
+                if (setup != null)
+                    setup(view);
+                Navigator.Current.Navigate(view);
+            });
+            return Shown<TView>();
         }
 
         public static T Do<T>(Func<T> action)
@@ -71,6 +126,12 @@ namespace CarroDeLaCompra.Tests
         {
             for (int i = 0; i < 200; i++)
             {
+                if (error != null)
+                {
+                    var thrown = error;
+                    error = null;
+                    throw new InvalidOperationException("The program failed", thrown);
+                }
                 if (Do(condition))
                     return;
                 Thread.Sleep(50);
@@ -129,19 +190,25 @@ namespace CarroDeLaCompra.Tests
         }
 
         /// <summary>
-        /// Taps the first list row whose main text is this, as a finger would: down and up on it.
+        /// Taps the first list row whose main text is this, as a finger would: down and up on it;
+        /// a negative x counts from the right edge, where the rows keep their switches.
         /// </summary>
-        public static void Tap(Form form, string rowText)
+        public static void Tap(Form form, string rowText, int x = 20)
         {
             var list = List(form);
+            WaitFor(() => Enumerable.Range(0, list.Count).Any(n => Text(list[n]) == rowText), "the row " + rowText + " among " + string.Join(" | ", Rows(form)));
             Do(() =>
             {
+                // A row learns where its switches lie when it is painted.
+                list.Refresh();
+                if (x < 0)
+                    x += list.ClientSize.Width;
                 int top = 0;
                 for (int n = 0; n < list.Count; n++)
                 {
                     if (Text(list[n]) == rowText)
                     {
-                        var args = new MouseEventArgs(MouseButtons.Left, 1, 20, top + list[n].Height / 2, 0);
+                        var args = new MouseEventArgs(MouseButtons.Left, 1, x, top + list[n].Height / 2, 0);
                         typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { args });
                         typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { args });
                         return;
@@ -157,11 +224,17 @@ namespace CarroDeLaCompra.Tests
         /// </summary>
         public static void Menu(Form form, string text)
         {
-            Do(() =>
-            {
-                var items = form.Menu.MenuItems.Cast<MenuItem>().SelectMany(m => new[] { m }.Concat(m.MenuItems.Cast<MenuItem>()));
-                items.First(m => m.Text == text).PerformClick();
-            });
+            Func<MenuItem> find = () => form.Menu.MenuItems.Cast<MenuItem>().SelectMany(m => new[] { m }.Concat(m.MenuItems.Cast<MenuItem>())).FirstOrDefault(m => m.Text == text && m.Enabled);
+            WaitFor(() => find() != null, "the menu item " + text);
+            Do(() => find().PerformClick());
+        }
+
+        /// <summary>
+        /// Waits until the screen's header shows this text, that is, until it has loaded.
+        /// </summary>
+        public static void Header(Form form, string text)
+        {
+            WaitFor(() => form.Controls.OfType<ManilaHeader>().Any(h => h.Text == text), "the header " + text);
         }
     }
 }
