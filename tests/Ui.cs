@@ -160,6 +160,14 @@ namespace CarroDeLaCompra.Tests
             return form;
         }
 
+        /// <summary>
+        /// Types into the form's text box with this control name, as the keyboard does.
+        /// </summary>
+        public static void Type(Form form, string boxName, string text)
+        {
+            Do(() => form.Controls.Find(boxName, true).OfType<TextBox>().First().Text = text);
+        }
+
         public static KListControl List(Form form)
         {
             return Do(() => form.Controls.OfType<KListControl>().Single());

@@ -29,14 +29,14 @@ namespace CarroDeLaCompra.Presenters.Markets
 		}
 
 		/// <summary>
-		/// The product list opens for the current market, not view.MarketId, so both ids should
-		/// match while this view is shown.
+		/// The product list opens for the market being edited, view.MarketId, which need not be
+		/// the current market.
 		/// </summary>
 		public void ShowAddProductsToMarketView()
 		{
 			IProductsToMarketView productsToMarketView = ApplicationRoot.Container.Resolve<IProductsToMarketView>();
 			productsToMarketView.IsShoppingCart = view.IsShoppingCart;
-			productsToMarketView.MarketId = ApplicationRoot.ActualMarket.Id;
+			productsToMarketView.MarketId = view.MarketId;
 			Navigator.Current.Navigate(productsToMarketView);
 		}
 
