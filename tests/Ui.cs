@@ -50,7 +50,24 @@ namespace CarroDeLaCompra.Tests
             });
             TestData.ClearDataFolder();
             error = null;
-            Do(() => typeof(ApplicationRoot).TypeInitializer.Invoke(null, null));
+            Restart();
+        }
+
+        /// <summary>
+        /// Starts over on the data that is saved, as a new run of the program does.
+        /// </summary>
+        public static void Restart()
+        {
+            Repositories.CarroThreads.WaitToEnd();
+            Do(() =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    if (form != host)
+                        form.Hide();
+                ApplicationRoot.ActualMarket = null;
+                ApplicationRoot.AllMarkets = false;
+                typeof(ApplicationRoot).TypeInitializer.Invoke(null, null);
+            });
         }
 
         /// <summary>
@@ -201,11 +218,11 @@ namespace CarroDeLaCompra.Tests
         /// Taps the first list row whose main text is this, as a finger would: down and up on it;
         /// a negative x counts from the right edge, where the rows keep their switches.
         /// </summary>
-        public static void Tap(Form form, string rowText, int x = 20)
+        public static void Tap(Form form, string rowText, int x = 20, int skip = 0, bool opensMessageBox = false)
         {
             var list = List(form);
-            WaitFor(() => Enumerable.Range(0, list.Count).Any(n => Text(list[n]) == rowText), "the row " + rowText + " among " + string.Join(" | ", Rows(form)));
-            Do(() =>
+            WaitFor(() => Enumerable.Range(0, list.Count).Count(n => Text(list[n]) == rowText) > skip, "the row " + rowText + " among " + string.Join(" | ", Rows(form)));
+            (opensMessageBox ? (Action<Action>)Start : Do)(() =>
             {
                 // A row learns where its switches lie when it is painted.
                 list.Refresh();
@@ -214,7 +231,7 @@ namespace CarroDeLaCompra.Tests
                 int top = 0;
                 for (int n = 0; n < list.Count; n++)
                 {
-                    if (Text(list[n]) == rowText)
+                    if (Text(list[n]) == rowText && skip-- == 0)
                     {
                         var args = new MouseEventArgs(MouseButtons.Left, 1, x, top + list[n].Height / 2, 0);
                         typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { args });

@@ -53,14 +53,16 @@ namespace CarroDeLaCompra.Repositories
                     transaction = true;
                 }
 
+				// A link that already exists, such as one restored from a backup, is kept as it is.
 				foreach (Market market in this.marketsRepository.GetAll())
 				{
-					this.productsMarketRepository.Create(new ProductMarket()
-					{
-						MarketId = market.Id,
-						ProductId = product.Id,
-						Price = market.Id == ApplicationRoot.ActualMarket.Id ? product.Price : 0
-					});
+					if (!this.productsMarketRepository.Exist(product.Id, market.Id))
+						this.productsMarketRepository.Create(new ProductMarket()
+						{
+							MarketId = market.Id,
+							ProductId = product.Id,
+							Price = market.Id == ApplicationRoot.ActualMarket.Id ? product.Price : 0
+						});
 
 				}
 

@@ -139,10 +139,10 @@ namespace CarroDeLaCompra.Presenters.Sync
         private void CheckIfEmpty()
         {
             // Only when there are no product-market links and exactly one market does that single
-            // current market get removed before the imported markets arrive.
+            // market get removed before the imported markets arrive.
             if (this.productsMarketRepository.Count == 0 && this.marketsRepository.Count == 1)
             {
-                this.marketsRepository.Delete(ApplicationRoot.ActualMarket);
+                this.marketsRepository.Delete(new List<Entities.Market>(this.marketsRepository.GetAll())[0]);
             }
         }
 

@@ -20,12 +20,14 @@ namespace CarroDeLaCompra.Presenters.Sync
 
         public void ExportData(String account)
         {
-            if (!Directory.Exists(@"\My Documents\MiCarritoSync"))
-                Directory.CreateDirectory(@"\My Documents\MiCarritoSync");
+            // The sync folder in My Documents, where the import screens look for backups.
+            String syncDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "MiCarritoSync");
+            if (!Directory.Exists(syncDirectory))
+                Directory.CreateDirectory(syncDirectory);
 
             // One file per day, for example MiCarritoSync_20240115.lts; a second export on the
             // same day overwrites it.
-            String filePath = Path.Combine(@"\My Documents\MiCarritoSync",
+            String filePath = Path.Combine(syncDirectory,
                 String.Format("MiCarritoSync_{0}.lts", DateTime.Today.ToString("yyyyMMdd")));
 
             using (ZipFile zipFile = new ZipFile())

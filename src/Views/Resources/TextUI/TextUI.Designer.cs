@@ -642,7 +642,7 @@ namespace CarroDeLaCompra.Views.Resources.TextUI {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Import the ticked products?.
+        ///   Looks up a localized string similar to Each line of the file names a product, optionally followed by a comma and its category..
         /// </summary>
         internal static string ImportTxtFileQuestion {
             get {
@@ -1137,7 +1137,7 @@ namespace CarroDeLaCompra.Views.Resources.TextUI {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Synchronization finished.
+        ///   Looks up a localized string similar to Backup finished.
         /// </summary>
         internal static string SynchronizeEnd {
             get {
@@ -1146,7 +1146,7 @@ namespace CarroDeLaCompra.Views.Resources.TextUI {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Synchronization finished. Open the list?.
+        ///   Looks up a localized string similar to The backup has been saved in the sync folder..
         /// </summary>
         internal static string SynchronizeEndQuestion {
             get {
