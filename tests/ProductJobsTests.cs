@@ -7,6 +7,7 @@ using CarroDeLaCompra.Views.Categories;
 using CarroDeLaCompra.Views.Markets;
 using CarroDeLaCompra.Views.Products;
 using CarroDeLaCompra.Views.ProductsToBuy;
+using CarroDeLaCompra.Views.Recipes;
 using CarroDeLaCompra.Views.Resources.DemoData;
 using CarroDeLaCompra.Views.Resources.TextUI;
 using Xunit;
@@ -188,9 +189,8 @@ namespace CarroDeLaCompra.Tests
             Ui.Demo();
             var categories = Ui.Open<ICategoriesView>(v => v.IsShoppingCart = false);
             Assert.Equal(new[] { TextUI.NewShe, TextUI.Recipes, TextUI.Categories, DemoData.Category1, DemoData.Category2, DemoData.Category3, DemoData.Category4 }, Ui.Rows(categories));
-            Ui.Do(() => Ui.Get<ICategoriesView>().IsShoppingCart = true);
-            Ui.Do(() => Ui.Get<ICategoriesView>().Presenter.ShowAddCategoryView());
-            Ui.Do(() => Navigator.Current.GoBack());
+            Ui.Open<IRecipesView>();
+            Ui.Open<ICategoriesView>(v => v.IsShoppingCart = true);
             Ui.WaitFor(() => !Ui.Rows(categories).Contains(TextUI.Recipes), "no recipes in the cart");
         }
 

@@ -129,7 +129,7 @@ namespace CarroDeLaCompra.Tests
             for (int time = 0; time < 2; time++)
             {
                 var recipe = Ui.Open<IRecipeView>(v => v.RecipeId = ids[0]);
-                Ui.Header(recipe, "Cake");
+                Ui.WaitFor(() => Ui.Rows(recipe).Contains(DemoData.Product42), "the cake's ingredients");
                 Ui.Menu(recipe, TextUI.AddToTheList);
                 Ui.Shown<IProductsToBuyView>();
             }

@@ -12,6 +12,15 @@ namespace CarroDeLaCompra.Tests
     /// </summary>
     public static class Ui
     {
+        /// <summary>
+        /// Where the history of a test begins, as the splash screen begins the program's.
+        /// </summary>
+        private class Beginning : Views.IView
+        {
+            public void Show() { }
+            public void Hide() { }
+        }
+
         private static Form host;
         private static Exception error;
 
@@ -42,12 +51,6 @@ namespace CarroDeLaCompra.Tests
         /// </summary>
         public static void Reset()
         {
-            Do(() =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                    if (form != host)
-                        form.Hide();
-            });
             TestData.ClearDataFolder();
             error = null;
             Restart();
@@ -61,9 +64,13 @@ namespace CarroDeLaCompra.Tests
             Repositories.CarroThreads.WaitToEnd();
             Do(() =>
             {
+                // The screens of the run before go, with their history, so none of them comes back.
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     if (form != host)
-                        form.Hide();
+                        form.Dispose();
+                var navigator = new Navigator();
+                navigator.Navigate(new Beginning());
+                typeof(Navigator).GetField("current", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, navigator);
                 ApplicationRoot.ActualMarket = null;
                 ApplicationRoot.AllMarkets = false;
                 typeof(ApplicationRoot).TypeInitializer.Invoke(null, null);
@@ -173,7 +180,10 @@ namespace CarroDeLaCompra.Tests
         public static Form Shown<TView>()
         {
             var form = (Form)(object)ApplicationRoot.Container.Resolve<TView>();
-            WaitFor(() => form.Visible, typeof(TView).Name + " on screen");
+            // The window manager may hand the activation over more than once; the form counts as
+            // shown once it has stayed active for a moment.
+            int steady = 0;
+            WaitFor(() => (steady = form.Visible && Form.ActiveForm == form ? steady + 1 : 0) >= 6, typeof(TView).Name + " on screen and active");
             return form;
         }
 
@@ -249,9 +259,13 @@ namespace CarroDeLaCompra.Tests
         /// </summary>
         public static void Menu(Form form, string text)
         {
-            Func<MenuItem> find = () => form.Menu.MenuItems.Cast<MenuItem>().SelectMany(m => new[] { m }.Concat(m.MenuItems.Cast<MenuItem>())).FirstOrDefault(m => m.Text == text && m.Enabled);
-            WaitFor(() => find() != null, "the menu item " + text);
-            Do(() => find().PerformClick());
+            WaitFor(() =>
+            {
+                var item = form.Menu.MenuItems.Cast<MenuItem>().SelectMany(m => new[] { m }.Concat(m.MenuItems.Cast<MenuItem>())).FirstOrDefault(m => m.Text == text && m.Enabled);
+                if (item != null)
+                    item.PerformClick();
+                return item != null;
+            }, "the menu item " + text);
         }
 
         /// <summary>
