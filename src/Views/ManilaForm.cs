@@ -26,8 +26,7 @@ namespace CarroDeLaCompra.Views
             Cursor.Current = Cursors.WaitCursor;
             // Blocks until the repository background threads finish, so none is cut off by the
             // exit; the wait cursor covers the delay.
-            Repositories.CarroThreads.WaitToEnd();
-            Application.Exit();
+            Presenters.PresenterBase.Exit();
             Cursor.Current = Cursors.Default;
         }
 

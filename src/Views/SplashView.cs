@@ -201,7 +201,7 @@ namespace CarroDeLaCompra.Views
         {
             Cursor.Current = Cursors.WaitCursor;
             // Closing the splash ends the whole application.
-            Application.Exit();
+            Presenters.PresenterBase.Exit();
             Cursor.Current = Cursors.Default;
         }
 

@@ -169,8 +169,7 @@ namespace CarroDeLaCompra.Views.ProductsToBuy
         void Form_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            CarroThreads.WaitToEnd();
-            Application.Exit();
+            Presenters.PresenterBase.Exit();
             Cursor.Current = Cursors.Default;
         }
         /// <summary>
