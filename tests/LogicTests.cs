@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using CarroDeLaCompra.Entities;
+using CarroDeLaCompra.Logic;
 using CarroDeLaCompra.Repositories;
 using Xunit;
 
@@ -11,15 +12,15 @@ namespace CarroDeLaCompra.Tests
         [Fact]
         public void ListItemsComeBackGroupedByCategoryWithTheShopPrice()
         {
-            var data = new TestData();
-            var shop = data.Markets.DefaultMarket;
-            var categories = data.CategoriesLogic();
-            var products = data.ProductsLogic();
+            Ui.Reset();
+            var shop = Ui.Get<IMarketsRepository>().DefaultMarket;
+            var categories = Ui.Get<ICategoriesLogic>();
+            var products = Ui.Get<IProductsLogic>();
             string fruit = categories.Create("Fruit"), dairy = categories.Create("Dairy");
             string milk = products.Create("Milk", QuantityUnit.Litre, dairy);
             string apple = products.Create("Apple", QuantityUnit.Kg, fruit);
             string cheese = products.Create("Cheese", QuantityUnit.Unit, dairy);
-            var toBuy = data.ToBuyLogic();
+            var toBuy = Ui.Get<IProductsToBuyLogic>();
 
             toBuy.Create(milk, shop.Id, null, 2, 1.5, "skimmed");
             toBuy.Create(apple, shop.Id, null, 3, 2.25, null);
@@ -35,28 +36,28 @@ namespace CarroDeLaCompra.Tests
         [Fact]
         public void FinishShoppingTurnsTheCartIntoStatistics()
         {
-            var data = new TestData();
-            var shop = data.Markets.DefaultMarket;
-            string milk = data.ProductsLogic().Create("Milk", QuantityUnit.Litre, null);
-            data.Statistics.Create(new ProductStatistic { ProductId = milk, Quantity = 4, DateTime = DateTime.Now.AddDays(-20) });
-            data.Statistics.Create(new ProductStatistic { ProductId = milk, Quantity = 8, DateTime = DateTime.Now.AddDays(-40) });
-            var toPay = data.ToPayLogic();
+            Ui.Reset();
+            var shop = Ui.Get<IMarketsRepository>().DefaultMarket;
+            string milk = Ui.Get<IProductsLogic>().Create("Milk", QuantityUnit.Litre, null);
+            Ui.Get<IProductsStatisticRepository>().Create(new ProductStatistic { ProductId = milk, Quantity = 4, DateTime = DateTime.Now.AddDays(-20) });
+            Ui.Get<IProductsStatisticRepository>().Create(new ProductStatistic { ProductId = milk, Quantity = 8, DateTime = DateTime.Now.AddDays(-40) });
+            var toPay = Ui.Get<IProductsToPayLogic>();
             toPay.Create(milk, shop.Id, null, 3, 1, null);
 
             toPay.FinishShopping(shop.Id);
 
             Assert.Empty(toPay.All(shop.Id));
-            var total = data.ProductsLogic().GetTotalStatistic(milk);
+            var total = Ui.Get<IProductsLogic>().GetTotalStatistic(milk);
             Assert.Equal(3, total.LastWeek);
             Assert.Equal(7, total.LastMonth);
             Assert.Equal("Milk", total.Product.Name);
-            Assert.Equal(2, data.Statistics.Count);
+            Assert.Equal(2, Ui.Get<IProductsStatisticRepository>().Count);
         }
 
         [Fact]
         public void TotalStatisticOfAProductWithoutPurchasesIsZero()
         {
-            var total = new TestData().Statistics.GetTotalStatistic("none");
+            var total = Ui.Get<IProductsStatisticRepository>().GetTotalStatistic("none");
             Assert.Equal("none", total.ProductId);
             Assert.Equal(0, total.LastWeek + total.LastMonth);
         }
@@ -64,9 +65,9 @@ namespace CarroDeLaCompra.Tests
         [Fact]
         public void ChangesAreSavedNextToTheExecutableAndReadBack()
         {
-            var data = new TestData();
-            Assert.NotNull(data.Markets.DefaultMarket);
-            string id = data.ProductsLogic().Create("Bread", QuantityUnit.Unit, null);
+            Ui.Reset();
+            Assert.NotNull(Ui.Get<IMarketsRepository>().DefaultMarket);
+            string id = Ui.Get<IProductsLogic>().Create("Bread", QuantityUnit.Unit, null);
             CarroThreads.WaitToEnd();
 
             Assert.True(System.IO.File.Exists(System.IO.Path.Combine(MemoryRepositoryBase<Product>.CurrentDataDirectory, "Product.xml")));
@@ -79,14 +80,14 @@ namespace CarroDeLaCompra.Tests
         [Fact]
         public void MarketStatesOfAProductFollowListAndCart()
         {
-            var data = new TestData();
-            var first = data.Markets.DefaultMarket;
-            var markets = data.MarketsLogic();
+            Ui.Reset();
+            var first = Ui.Get<IMarketsRepository>().DefaultMarket;
+            var markets = Ui.Get<IMarketsLogic>();
             string second = markets.Create("Second", null), third = markets.Create("Third", null), fourth = markets.Create("Fourth", null);
-            string milk = data.ProductsLogic().Create("Milk", QuantityUnit.Litre, null);
+            string milk = Ui.Get<IProductsLogic>().Create("Milk", QuantityUnit.Litre, null);
             markets.UpdateProductsMarket(milk, new[] { first.Id, second, third });
-            data.ToBuyLogic().AddProduct(new[] { milk }, first.Id);
-            data.ToPayLogic().AddProduct(new[] { milk }, second);
+            Ui.Get<IProductsToBuyLogic>().AddProduct(new[] { milk }, first.Id);
+            Ui.Get<IProductsToPayLogic>().AddProduct(new[] { milk }, second);
 
             var states = markets.MarketsFromProduct(milk).ToDictionary(m => m.Id, m => m.ProductMarketState);
             Assert.Equal(ProductMarketState.InShoppingList, states[first.Id]);

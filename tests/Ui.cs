@@ -4,6 +4,8 @@ using System.Threading;
 using System.Windows.Forms;
 using MichyPrima.ManilaDotNetSDK;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CarroDeLaCompra.Tests
 {
     /// <summary>
@@ -51,7 +53,9 @@ namespace CarroDeLaCompra.Tests
         /// </summary>
         public static void Reset()
         {
-            TestData.ClearDataFolder();
+            Repositories.CarroThreads.WaitToEnd();
+            if (System.IO.Directory.Exists(Repositories.MemoryRepositoryBase<Entities.Product>.CurrentDataDirectory))
+                System.IO.Directory.Delete(Repositories.MemoryRepositoryBase<Entities.Product>.CurrentDataDirectory, true);
             error = null;
             Restart();
         }
