@@ -9,7 +9,6 @@ using CarroDeLaCompra.Views.Common;
 using CarroDeLaCompra.Entities;
 using Microsoft.WindowsCE.Forms;
 using System.ComponentModel;
-using  CarroDeLaCompra.Repositories;
 #endregion
 
 namespace CarroDeLaCompra.Views.ProductsToBuy
