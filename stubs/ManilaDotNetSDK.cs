@@ -66,9 +66,13 @@ namespace MichyPrima.ManilaDotNetSDK
             Invalidate();
         }
 
+        /// <summary>
+        /// Paints the item at once, before the next mouse event, as its rows expect.
+        /// </summary>
         public void Invalidate(IKListItem item)
         {
             Invalidate(BoundsOf(item));
+            Update();
         }
 
         private Rectangle BoundsOf(IKListItem item)
@@ -161,12 +165,6 @@ namespace MichyPrima.ManilaDotNetSDK
             pressed = null;
             Invalidate();
             base.OnMouseUp(e);
-        }
-
-        protected override void OnMouseWheel(MouseEventArgs e)
-        {
-            ScrollBy(-e.Delta / 4);
-            base.OnMouseWheel(e);
         }
     }
 

@@ -114,7 +114,13 @@ namespace CarroDeLaCompra.Tests
             Ui.Do(() => Ui.Get<IMarketsLogic>().UpdateProductsMarket(pen, new[] { second }));
             var products = Ui.Open<IProductsView>(v => { v.CategoryId = Ui.ProductsCategory(pen); v.IsShoppingCart = false; });
             Ui.Tap(products, DemoData.Product11);
-            Assert.Contains("Corner shop", Ui.Rows(Ui.Shown<IMarketsProductView>()));
+            var markets = Ui.Shown<IMarketsProductView>();
+            Assert.Contains("Corner shop", Ui.Rows(markets));
+
+            // A quick tap, down and up with no paint between, on the shop that lacks it opens nothing.
+            Ui.Tap(markets, ApplicationRoot.ActualMarket.Name);
+            Assert.Same(markets, Ui.Shown<IMarketsProductView>());
+            Assert.Empty(ToBuy.All(ApplicationRoot.ActualMarket.Id));
         }
 
         [Fact]
@@ -212,11 +218,15 @@ namespace CarroDeLaCompra.Tests
             string second = Ui.Do(() => Ui.Get<IMarketsLogic>().Create("Corner shop", null));
             Ui.Do(() =>
             {
-                ToPay.Create(Ui.ProductId(DemoData.Product11), first.Id, null, 2, 2.5, null);
+                var pen = Ui.Get<Repositories.IProductsRepository>().GetByName(DemoData.Product11);
+                pen.QuantityUnit = QuantityUnit.Litre;
+                Ui.Get<Repositories.IProductsRepository>().Update(pen);
+                ToPay.Create(pen.Id, first.Id, null, 2.5, 2, null);
                 ToPay.AddProduct(new[] { Ui.ProductId(DemoData.Product21) }, second);
             });
             var cart = Ui.Open<IProductsToPayView>();
             Assert.Equal(new[] { first.Name, DemoData.Category1, DemoData.Product11 }, Ui.Rows(cart).Skip(1));
+            Assert.Equal(string.Format(TextUI.Litres, 2.5), Ui.Do(() => ((ManilaPanelItemCustom)Ui.List(cart)[3]).SecondaryText));
             Assert.Equal(string.Format(TextUI.NumProducts, 1) + " " + 5.0.ToString("c"), Foot(cart));
 
             Ui.Tap(cart, first.Name);
