@@ -212,6 +212,9 @@ namespace CarroDeLaCompra.Views.ProductsToPay
                 case QuantityUnit.Oz:
                     quantityUnitText = ResText.Ozs;
                     break;
+                case QuantityUnit.Litre:
+                    quantityUnitText = ResText.Litres;
+                    break;
                 default:
                     quantityUnitText = ResText.Units;
                     break;
