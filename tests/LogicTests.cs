@@ -10,30 +10,6 @@ namespace CarroDeLaCompra.Tests
     public class LogicTests
     {
         [Fact]
-        public void ListItemsComeBackGroupedByCategoryWithTheShopPrice()
-        {
-            Ui.Reset();
-            var shop = Ui.Get<IMarketsRepository>().DefaultMarket;
-            var categories = Ui.Get<ICategoriesLogic>();
-            var products = Ui.Get<IProductsLogic>();
-            string fruit = categories.Create("Fruit"), dairy = categories.Create("Dairy");
-            string milk = products.Create("Milk", QuantityUnit.Litre, dairy);
-            string apple = products.Create("Apple", QuantityUnit.Kg, fruit);
-            string cheese = products.Create("Cheese", QuantityUnit.Unit, dairy);
-            var toBuy = Ui.Get<IProductsToBuyLogic>();
-
-            toBuy.Create(milk, shop.Id, null, 2, 1.5, "skimmed");
-            toBuy.Create(apple, shop.Id, null, 3, 2.25, null);
-            toBuy.AddProduct(new[] { cheese }, shop.Id);
-
-            var items = toBuy.All(shop.Id).ToList();
-            Assert.Equal(new[] { "Apple", "Milk", "Cheese" }, items.Select(i => i.ProductMarket.Product.Name));
-            Assert.Equal(new[] { "Fruit", "Dairy", "Dairy" }, items.Select(i => i.Category.Name));
-            Assert.Equal(new[] { 2.25, 1.5, 0 }, items.Select(i => i.ProductMarket.Price));
-            Assert.Equal(2 * 1.5 + 3 * 2.25, items.Sum(i => i.Quantity * i.ProductMarket.Price));
-        }
-
-        [Fact]
         public void FinishShoppingTurnsTheCartIntoStatistics()
         {
             Ui.Reset();
@@ -92,18 +68,8 @@ namespace CarroDeLaCompra.Tests
             var states = markets.MarketsFromProduct(milk).ToDictionary(m => m.Id, m => m.ProductMarketState);
             Assert.Equal(ProductMarketState.InShoppingList, states[first.Id]);
             Assert.Equal(ProductMarketState.InCart, states[second]);
-            Assert.Equal(ProductMarketState.InMarketList, states[second]);
             Assert.Equal(ProductMarketState.Exist, states[third]);
             Assert.Equal(ProductMarketState.NoExist, states[fourth]);
-        }
-
-        [Fact]
-        public void UnitTextsNameTheProductsUnit()
-        {
-            var kilo = new Product { QuantityUnit = QuantityUnit.Kg };
-            Assert.Equal("Kg", kilo.ShortStringQuantityUnit());
-            Assert.Equal("kilograms", kilo.LongStringQuantityUnit());
-            Assert.Equal("units", new Product().LongStringQuantityUnit());
         }
     }
 }

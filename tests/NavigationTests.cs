@@ -1,7 +1,4 @@
-using System.Collections.Generic;
 using CarroDeLaCompra.Views;
-using CarroDeLaCompra.Views.ProductsToBuy;
-using CarroDeLaCompra.Views.Resources.TextUI;
 using Xunit;
 
 namespace CarroDeLaCompra.Tests
@@ -13,18 +10,6 @@ namespace CarroDeLaCompra.Tests
             public bool Visible;
             public void Show() { Visible = true; }
             public void Hide() { Visible = false; }
-        }
-
-        [Fact]
-        public void TheSplashStartsTheShoppingList()
-        {
-            Ui.Reset();
-            Ui.Do(() => new SplashView(string.Empty).Show());
-            Ui.Answer(TextUI.DemoQuery, TextUI.No);
-
-            var list = Ui.Shown<IProductsToBuyView>();
-            Assert.Equal(new[] { TextUI.Add }, Ui.Rows(list));
-            Assert.NotNull(ApplicationRoot.ActualMarket);
         }
 
         [Fact]

@@ -150,10 +150,10 @@ namespace CarroDeLaCompra.Tests
             string category = Ui.Get<ICategoriesRepository>().GetByName(DemoData.Category1).Id;
             var order = Ui.Open<IOrderProductsView>(v => { v.CategoryId = category; v.IsShoppingCart = false; });
             Assert.Equal(new[] { DemoData.Product11, DemoData.Product12, DemoData.Product13 }, Ui.Rows(order));
-            Ui.Tap(order, DemoData.Product11, -20);
             Ui.Tap(order, DemoData.Product13, -100);
+            Ui.Tap(order, DemoData.Product11, -20);
             var rows = Ui.Rows(order);
-            Assert.Equal(new[] { DemoData.Product12, DemoData.Product13, DemoData.Product11 }, rows);
+            Assert.Equal(new[] { DemoData.Product13, DemoData.Product11, DemoData.Product12 }, rows);
             Ui.Menu(order, TextUI.Done);
             Ui.WaitFor(() => Ui.Get<IProductsLogic>().FindByCategory(category).Select(p => p.Name).SequenceEqual(rows), "the order saved as shown");
 
