@@ -72,6 +72,16 @@ namespace CarroDeLaCompra.Tests
             Assert.Contains(DemoData.Product11, Ui.Rows(list));
             Assert.Equal(2, Ui.Get<IMarketsLogic>().All().Count());
             Assert.True(File.Exists(Path.Combine(MemoryRepositoryBase<Product>.CurrentDataDirectory, "ProductToBuy.xml")));
+
+            // A save cut off halfway leaves a file that cannot be read: it is kept aside, not
+            // overwritten by the next change.
+            string products = Path.Combine(MemoryRepositoryBase<Product>.CurrentDataDirectory, "Product.xml");
+            byte[] cut = File.ReadAllBytes(products).Take(2000).ToArray();
+            File.WriteAllBytes(products, cut);
+            Ui.Restart();
+            Ui.Do(() => Ui.Get<IProductsLogic>().Create("Bread", QuantityUnit.Unit, null));
+            CarroThreads.WaitToEnd();
+            Assert.Equal(cut, File.ReadAllBytes(products + ".bad"));
         }
 
         [Fact]

@@ -24,7 +24,7 @@ namespace CarroDeLaCompra.Repositories
         {
             Entities = new SerializableDictionary<string, TEntity>();
             // Loading happens in the constructor; a missing or unreadable file leaves the
-            // repository empty.
+            // repository empty, and an unreadable one is first copied to <Type>.xml.bad.
             ReadRepository();
         }
 
@@ -178,6 +178,8 @@ namespace CarroDeLaCompra.Repositories
                     }
                     catch
                     {
+                        // Kept aside, so the next save does not overwrite the only copy of the data.
+                        File.Copy(filename, filename + ".bad", true);
                     }
                     reader.Close();
                 }

@@ -41,35 +41,29 @@ namespace CarroDeLaCompra.Repositories
             if (wasEmpty)
                 return;
 
-            // Any parse error ends reading silently, keeping the items already added; a duplicate
-            // key throws in Add and so also cuts the rest of the file.
-            try
+            // A parse error or a duplicate key fails the whole read, so that part of a file is
+            // never taken for all of it.
+            // read each element
+            while (reader.NodeType != XmlNodeType.EndElement)
             {
-                // read each element
-                while (reader.NodeType != XmlNodeType.EndElement)
-                {
-                    // Each entry is <item><key>…</key><value>…</value></item>, matching WriteXml.
-                    reader.ReadStartElement("item");
+                // Each entry is <item><key>…</key><value>…</value></item>, matching WriteXml.
+                reader.ReadStartElement("item");
 
-                    // deserialize key
-                    reader.ReadStartElement("key");
-                    TKey key = (TKey)keySer.Deserialize(reader);
-                    reader.ReadEndElement();
-
-                    reader.ReadStartElement("value");
-                    TValue value = (TValue)valueSer.Deserialize(reader);
-                    reader.ReadEndElement();
-                    Add(key, value);
-                    // Closes the item element; MoveToContent skips whitespace so the loop test
-                    // sees the next element or the end tag.
-                    reader.ReadEndElement();
-                    reader.MoveToContent();
-                }
+                // deserialize key
+                reader.ReadStartElement("key");
+                TKey key = (TKey)keySer.Deserialize(reader);
                 reader.ReadEndElement();
+
+                reader.ReadStartElement("value");
+                TValue value = (TValue)valueSer.Deserialize(reader);
+                reader.ReadEndElement();
+                Add(key, value);
+                // Closes the item element; MoveToContent skips whitespace so the loop test
+                // sees the next element or the end tag.
+                reader.ReadEndElement();
+                reader.MoveToContent();
             }
-            catch
-            {
-            }
+            reader.ReadEndElement();
         }
 
         /// <summary>
