@@ -223,6 +223,10 @@ namespace CarroDeLaCompra.Tests
                 Ui.Get<Repositories.IProductsRepository>().Update(pen);
                 ToPay.Create(pen.Id, first.Id, null, 2.5, 2, null);
                 ToPay.AddProduct(new[] { Ui.ProductId(DemoData.Product21) }, second);
+                // The eraser is stocked by the other shop alone, and lands in this cart as the
+                // search adds a ticked product while it shows all shops: the cart leaves it out.
+                Ui.Get<IMarketsLogic>().UpdateProductsMarket(Ui.ProductId(DemoData.Product13), new[] { second });
+                ToPay.AddProduct(new[] { Ui.ProductId(DemoData.Product13) }, first.Id);
             });
             var cart = Ui.Open<IProductsToPayView>();
             Assert.Equal(new[] { first.Name, DemoData.Category1, DemoData.Product11 }, Ui.Rows(cart).Skip(1));

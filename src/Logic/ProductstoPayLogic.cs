@@ -139,7 +139,9 @@ namespace CarroDeLaCompra.Logic
 
         public ProductMarketEx ProductMarket(string productId, string marketId)
         {
-            return new ProductMarketEx(this.productsMarketRepository.Get(productId, marketId))
+            // Null when the market does not stock the product, as on the list.
+            ProductMarket productMarket = this.productsMarketRepository.Get(productId, marketId);
+            return productMarket == null ? null : new ProductMarketEx(productMarket)
             {
                 Market = this.marketRepository.Get(marketId),
                 Product = this.productsRepository.Get(productId)
