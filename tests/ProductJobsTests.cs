@@ -192,6 +192,13 @@ namespace CarroDeLaCompra.Tests
             Ui.Open<IRecipesView>();
             Ui.Open<ICategoriesView>(v => v.IsShoppingCart = true);
             Ui.WaitFor(() => !Ui.Rows(categories).Contains(TextUI.Recipes), "no recipes in the cart");
+
+            // Two categories, Academic and no category, are enough to sort, in the cart as on the list.
+            Ui.Do(() => Ui.Get<ICategoriesLogic>().Delete(new[] { DemoData.Category2, DemoData.Category3, DemoData.Category4 }.Select(c => Ui.Get<ICategoriesRepository>().GetByName(c).Id).ToList()));
+            Ui.Open<IRecipesView>();
+            Ui.Open<ICategoriesView>(v => v.IsShoppingCart = true);
+            Ui.Menu(categories, "Sort categories");
+            Ui.Shown<IOrderCategoriesView>();
         }
 
         [Fact]

@@ -50,8 +50,7 @@ namespace CarroDeLaCompra.Views.Categories
                     Mode = ManilaItemMode.listItemNew
                 });
             // The Recipes row only appears on the shopping list. The header therefore has one row
-            // fewer in cart mode, which changes how many categories the Count thresholds in
-            // SetCategories need.
+            // fewer in cart mode, which the Count thresholds in SetCategories allow for.
             if (!this.IsShoppingCart)
             {
                 kListControl.AddItem(new ManilaPanelItemCustom()
@@ -111,15 +110,15 @@ namespace CarroDeLaCompra.Views.Categories
                     YIndex = IndexListItem++,
                     Image = ButtonImages.button_download_database
                 });
-                // kListControl.Count includes the header rows, not only the categories. Checking
-                // Enabled first means each Invoke is made at most once per fill. Order needs one
-                // more row than Delete.
-                if (!this.menuItemDelete.Enabled && this.kListControl.Count > 3)
+                // kListControl.Count includes the header rows, not only the categories; the cart
+                // has no Recipes row. Checking Enabled first means each Invoke is made at most once
+                // per fill. Order needs one more row than Delete.
+                if (!this.menuItemDelete.Enabled && this.kListControl.Count > (IsShoppingCart ? 2 : 3))
                     this.Invoke(new System.Action(() =>
                         {
                             menuItemDelete.Enabled = true;
                         }));
-                if (!this.menuItemOrder.Enabled && this.kListControl.Count > 4)
+                if (!this.menuItemOrder.Enabled && this.kListControl.Count > (IsShoppingCart ? 3 : 4))
                     this.Invoke(new System.Action(() =>
                         {
                             menuItemOrder.Enabled = true;
