@@ -325,7 +325,7 @@ namespace CarroDeLaCompra.Tests
             Assert.IsNotType<Views.Common.ManilaPanelItemCheckBoxCustom>(firstRow);
             Ui.Tap(delete, "Corner shop", -20);
             Ui.Start(() => Ui.Menu(delete, TextUI.Accept));
-            Ui.Answer(TextUI.DeleteCategoryQuestion, TextUI.Yes);
+            Ui.Answer(TextUI.DeleteMarketsQuestion, TextUI.Yes);
 
             Ui.WaitFor(() => Markets.All().Count() == 1, "one shop left");
             Assert.Empty(Ui.Get<IProductsMarketRepository>().FinByMarket(second));

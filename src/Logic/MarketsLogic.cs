@@ -42,12 +42,12 @@ namespace CarroDeLaCompra.Logic
 		
 		public string Create( string marketName, string productId )
 		{
-			// The new market takes the current count as Order, so with 3 markets it gets 3 and
-			// lands last.
+			// The new market takes one more than the highest Order, so it lands last even where a
+			// deleted market left a gap.
 			string result = repository.Create(
 				new Market() {
 					Name = marketName,
-					Order = repository.Count
+					Order = repository.GetAll().Select(x => x.Order + 1).DefaultIfEmpty(0).Max()
 				});
 			
 			// si la creación es en el añadir productos a líneas de la compra

@@ -106,7 +106,7 @@ namespace CarroDeLaCompra.Views.Markets
                 }
 
 
-            if (ManilaMessageBoxHelper.MessageBoxShow(RTB.DeleteMarket, RTB.DeleteCategoryQuestion, RTB.Yes, RTB.No) == ManilaMessageBoxHelper.Result.Yes)
+            if (ManilaMessageBoxHelper.MessageBoxShow(RTB.DeleteMarket, RTB.DeleteMarketsQuestion, RTB.Yes, RTB.No) == ManilaMessageBoxHelper.Result.Yes)
             {
                 Cursor.Current = Cursors.WaitCursor;
                 Presenter.DeleteMarkets(arrayMarketId);

@@ -60,7 +60,7 @@ namespace CarroDeLaCompra.Views.Markets
                 panelItem = new ManilaPanelItemCheckBoxCustom()
                 {
                     MainText = product.Name,
-                    SecondaryText = TextUI.RemoveFromCategory,
+                    SecondaryText = TextUI.RemoveFromMarket,
                     Id = product.Id,
                     YIndex = IndexListItem++,
                     BackColor = _marketColor,

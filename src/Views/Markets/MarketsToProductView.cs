@@ -81,7 +81,7 @@ namespace CarroDeLaCompra.Views.Markets
                     YIndex = IndexListItem++,
                     Eligible = market.ProductMarketState != ProductMarketState.InShoppingList & market.ProductMarketState != ProductMarketState.InMarketList,
                     Checked = !(market.ProductMarketState == ProductMarketState.NoExist),
-                    InvertColor = market.ProductMarketState == ProductMarketState.InShoppingList && market.ProductMarketState == ProductMarketState.InMarketList,
+                    InvertColor = market.ProductMarketState == ProductMarketState.InShoppingList || market.ProductMarketState == ProductMarketState.InMarketList,
                     Mode = ManilaItemMode.listItemEdit
                 };
 

@@ -40,6 +40,10 @@ namespace CarroDeLaCompra.Views.Products
       // Each market gets the next list index, so order follows the sequence given.
       foreach (MarketEx market in markets)
       {
+        // A cancelled fill adds no more rows; the next fill starts the list again.
+        if (FillListAsync_CancellationPending)
+          break;
+
         // The current market is marked by comparing its id with the application's current market.
         isActualMarket = market.Id == ApplicationRoot.ActualMarket.Id;
 

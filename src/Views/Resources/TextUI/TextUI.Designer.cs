@@ -489,6 +489,15 @@ namespace CarroDeLaCompra.Views.Resources.TextUI {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Delete the selected shops?.
+        /// </summary>
+        internal static string DeleteMarketsQuestion {
+            get {
+                return ResourceManager.GetString("DeleteMarketsQuestion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Delete product.
         /// </summary>
         internal static string DeleteProduct {
@@ -971,6 +980,15 @@ namespace CarroDeLaCompra.Views.Resources.TextUI {
         internal static string RemoveFromCategory {
             get {
                 return ResourceManager.GetString("RemoveFromCategory", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Remove from shop.
+        /// </summary>
+        internal static string RemoveFromMarket {
+            get {
+                return ResourceManager.GetString("RemoveFromMarket", resourceCulture);
             }
         }
         
