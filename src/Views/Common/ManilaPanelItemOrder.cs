@@ -111,11 +111,11 @@ namespace CarroDeLaCompra.Views.Common
         private int lastItemCount;
         public override void Render(Graphics g, Rectangle bounds, bool param1)
         {
-            // When the item count changes, the row that used to be last is repainted so that its
-            // down button matches its new position.
+            // When the item count changes, the row that used to be last and the row that is now
+            // last are repainted so that their down buttons match their new positions.
             if (this.lastItemCount != this.Parent.Count)
             {
-                if (this.YIndex == this.lastItemCount-1)
+                if (this.YIndex == this.lastItemCount-1 || this.YIndex == this.Parent.Count-1)
                 {
                     //resize items
                     ForceRepaint();

@@ -26,8 +26,10 @@ namespace CarroDeLaCompra.Views.Common
         private void SetOriginalPositionTextBoxNote()
         {
             // The small font is restored as the box shrinks back; the maximized layout uses a
-            // larger size.
+            // larger size. The font it replaces is released.
+            Font font = textBoxNote.Font;
             textBoxNote.Font = new Font("Helvetica Neue OTS", 8.0F, FontStyle.Regular);
+            font.Dispose();
             textBoxNote.BorderStyle = BorderStyle.None;
             textBoxNote.Location = textBoxNoteLocation;
             textBoxNote.Size = textBoxNoteSize;
@@ -50,7 +52,9 @@ namespace CarroDeLaCompra.Views.Common
 
         private void SetMaximePositionTextBoxNote()
         {
+            Font font = textBoxNote.Font;
             textBoxNote.Font = new Font("Helvetica Neue OTS", 10.0F, FontStyle.Regular);
+            font.Dispose();
             textBoxNote.BorderStyle = BorderStyle.FixedSingle;
             // Offsets scale with UICommon.ScreenFactor; the height leaves room for the input
             // panel, e.g. a 320 parent, 80 panel and factor 1 give 204.
@@ -119,7 +123,9 @@ namespace CarroDeLaCompra.Views.Common
         private void NoteUserControl_Resize(object sender, EventArgs e)
         {
             // Records the designer layout on each resize so restoration returns to the current
-            // docked bounds.
+            // docked bounds; while the box is maximized its bounds are not the docked ones.
+            if (isTextBoxMaximize)
+                return;
             textBoxNoteLocation = textBoxNote.Location;
             textBoxNoteSize = textBoxNote.Size;
         }

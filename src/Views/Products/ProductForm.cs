@@ -388,7 +388,7 @@ namespace CarroDeLaCompra.Views.Products
             resources.ApplyResources(this.manilaSeparatorProductQuantity, "manilaSeparatorProductQuantity");
             this.manilaSeparatorProductQuantity.BackColor = System.Drawing.SystemColors.Control;
             this.manilaSeparatorProductQuantity.Name = "manilaSeparatorProductQuantity";
-            this.manilaSeparatorProductQuantity.MouseMove += new System.Windows.Forms.MouseEventHandler(this.hideInputPanel_MouseDown);
+            this.manilaSeparatorProductQuantity.MouseDown += new System.Windows.Forms.MouseEventHandler(this.hideInputPanel_MouseDown);
             // 
             // checkBox3
             // 

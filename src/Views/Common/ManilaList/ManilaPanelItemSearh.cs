@@ -48,16 +48,15 @@ namespace CarroDeLaCompra.Views.Common.ManilaList
 
         public override void OnMouseUp(int X, int Y, bool IsSamePoint)
         {
-            // The pressed state always clears on release, but a repaint happens only when the
-            // release lands on the button with a handler attached.
+            // The pressed state always clears on release and is repainted, wherever the release
+            // lands.
             _buttonPressed = false;
             if (_buttonBound.Contains(X, 0) && ButtonPressed != null)
             {
                 ButtonPressed(this, new EventArgs());
-
-                ForceRepaint();
-                Parent.Invalidate(this);
             }
+            ForceRepaint();
+            Parent.Invalidate(this);
         }
         
         internal event EventHandler ButtonPressed;
