@@ -231,7 +231,7 @@ namespace CarroDeLaCompra.Logic
             foreach (ProductMarket productMarket in productsMarketRepository.FinByMarket(marketId))
             {
                 product = repository.Get(productMarket.ProductId);
-                // Category can be null here, and the sort below would then fail.
+                // Never null: the categories repository gives "no category" for an unknown id.
                 result.Add(new ProductEx(product) { Category = categoriesRepository.Get(product.CategoryId) });
             }
             return result.OrderBy(x => x.Category.Order).ThenBy(x => x.Order);
